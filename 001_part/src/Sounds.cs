@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class Sounds : MonoBehaviour
 {
+    public AudioClip[] audioclip_;
+
     public virtual void Start()
     {
     }

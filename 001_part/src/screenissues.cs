@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class screenissues : MonoBehaviour
 {
+    public float baseAspect;
+
     public screenissues()
     {
         baseAspect = 0.625f;

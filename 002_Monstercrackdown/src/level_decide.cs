@@ -13,13 +13,13 @@ public class level_decide : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// The button's name must be the level number. The scene index is that number plus 2, and
+	/// The button's name must be the level number. The scene index is that number plus 3, and
 	/// int.Parse throws on a non-numeric name.
 	/// </summary>
 	public void level_select(GameObject gameobj)
 	{
 		level_number = int.Parse(gameobj.name);
 		PlayerPrefs.SetInt("level",level_number);
-		Application.LoadLevel(level_number+2);
+		Application.LoadLevel(level_number+3);
 	}
 }

@@ -35,7 +35,7 @@ public class level_play_button : MonoBehaviour
 			//if level 64 and 65, classic codes are replaced by wave_create_survival
 			if (Application.loadedLevel != 64 && Application.loadedLevel != 65) 
 			{
-				level.GetComponent<waves_creat> ().enabled = true;
+				level.GetComponent<Waves_Create_Not_Instantiate> ().enabled = true;
 			}
 			else 
 			{

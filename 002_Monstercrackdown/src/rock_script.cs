@@ -211,7 +211,7 @@ public class rock_script : MonoBehaviour {
                 check_for_click_on_mouse_down = true;
                 PlayerPrefs.SetInt("rocks", PlayerPrefs.GetInt("rocks") + 1);
 
-                GameObject.Find("Sounds_for_zombie").GetComponent<sounds>().Others(Random.Range(0, 3));
+                GameObject.Find("Sounds_for_zombie").GetComponent<Sounds>().Others(Random.Range(0, 3));
                 chancter_state = -10;
 
                 gameObject.GetComponent<Collider2D>().enabled = false;

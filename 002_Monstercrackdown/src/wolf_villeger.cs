@@ -150,7 +150,7 @@ public class wolf_villeger : MonoBehaviour {
                     // Tapping a villager sets the lives counter to 10, not just one more loss.
                     main_handler.lives = 10;
                     GameObject.FindGameObjectWithTag("main_handler").GetComponent<main_handler>().live_one_down();
-                    GameObject.Find("Sounds_for_zombie").GetComponent<sounds>().Others(3);
+                    GameObject.Find("Sounds_for_zombie").GetComponent<Sounds>().Others(3);
                 }
             }
     }

@@ -1,0 +1,70 @@
+using System.Globalization;
+using UnityEngine;
+
+// The start: builds the scene list, opens the splash and plays typed commands, one a line.
+Scenes.Register();
+Engine.LoadScene(0);
+Engine.Frame();
+Engine.Frame();
+Console.WriteLine("scene: " + Application.loadedLevelName);
+Console.WriteLine("commands: tap NAME | tap X Y | key NAME | pause | wait SECONDS | show | prefs | quit");
+
+string line;
+while ((line = Console.ReadLine()) != null)
+{
+    var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+    if (words.Length == 0) continue;
+    string command = words[0], argument = words.Length > 1 ? words[1].Trim() : "";
+    int scene = Application.loadedLevel;
+    if (command == "quit") break;
+    switch (command)
+    {
+        case "tap": Tap(argument); break;
+        case "key": Engine.Key(argument); Engine.Frame(); break;
+        case "pause": Engine.Pause(); Engine.Frame(); break;
+        case "wait":
+            if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Engine.Run(seconds);
+            else Console.WriteLine("wait takes seconds, e.g. wait 2");
+            break;
+        case "show": Show(); break;
+        case "prefs":
+            foreach (var pair in PlayerPrefs.All()) Console.WriteLine("  " + pair.Key + " = " + pair.Value);
+            break;
+        default: Console.WriteLine("unknown command: " + command); break;
+    }
+    if (scene != Application.loadedLevel) Console.WriteLine("scene: " + Application.loadedLevelName);
+}
+
+static void Tap(string argument)
+{
+    var xy = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    Vector2 point;
+    if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+        && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+        point = new Vector2(x, y);
+    else
+    {
+        var target = GameObject.Find(argument);
+        if (target == null) { Console.WriteLine("no active object named " + argument); return; }
+        point = target.transform.position;
+    }
+    Engine.Press(point);
+    Engine.Frame();
+    Engine.Release();
+    Engine.Frame();
+}
+
+static void Show()
+{
+    Console.WriteLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName);
+    foreach (var g in Engine.Live().Where(g => g.transform.parent == null)) ShowTree(g, 1);
+    Console.WriteLine("main_handler: score " + main_handler.points_int + ", lives lost " + main_handler.lives + ", combo " + main_handler.combo_points
+        + ", click_state " + main_handler.click_state + ", popup_state " + main_handler.popup_state + ", game_state " + main_handler.game_state);
+}
+
+static void ShowTree(GameObject g, int depth)
+{
+    string text = g.GetComponent<TextMesh>()?.text ?? g.GetComponent<GUIText>()?.text;
+    Console.WriteLine(new string(' ', 2 * depth) + g.name + " " + g.transform.position + (string.IsNullOrEmpty(text) ? "" : " \"" + text + "\""));
+    foreach (var child in Engine.Live().Where(c => c.transform.parent == g.transform)) ShowTree(child, depth + 1);
+}
