@@ -111,7 +111,14 @@ public static class Scenes
         var slide = game_over.AddComponent<Animation_objects>();
         slide.down_to_up = true;
         slide.position = new Vector2(0, 0);
-        Popup("no_more_lives", "no_more_live");
+        // The lives popup covers the level list; its close button shows the refill clock.
+        var no_lives = Popup("no_more_lives", "no_more_live");
+        no_lives.AddComponent<BoxCollider2D>().size = new Vector2(8, 14);
+        var close = Button("close", 0, -3, no_lives, true, -6).AddComponent<For_Lives>();
+        close.time = new[] { Label("life_timer", 0, -2, no_lives), Label("life_elapsed", 0, -2.4f, no_lives) };
+        close.parent_ = no_lives;
+        close.check_time_text = true;
+        Engine.Register("prefab_of_every_stage/no_more_lives", no_lives);
         Popup("popuop connection error", "connection_error");
         foreach (var (popup, tag, scene) in new[] { ("survival_popup", "survival_popup", "survival_mode"), ("time_popup", "time_popup", "time_mode") })
         {
