@@ -149,7 +149,7 @@ namespace UnityEngine
             {
                 if (enabled_ == value) return;
                 enabled_ = value;
-                if (go != null && go.awake && !go.asset && go.activeInHierarchy && this is MonoBehaviour b)
+                if (this is MonoBehaviour b && b.awoken && !go.asset && go.activeInHierarchy)
                     Engine.Call(b, value ? "OnEnable" : "OnDisable");
             }
         }
@@ -160,7 +160,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool started, awoken;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -406,7 +406,7 @@ namespace UnityEngine
         {
             for (int round = 0; round < 20; round++)
             {
-                var fresh = Behaviours().Where(b => !b.started && b.isActiveAndEnabled && b.go.awake).ToArray();
+                var fresh = Behaviours().Where(b => !b.started && b.awoken && b.isActiveAndEnabled).ToArray();
                 if (fresh.Length == 0) return;
                 foreach (var b in fresh)
                 {
@@ -419,7 +419,8 @@ namespace UnityEngine
 
         internal static void WakeComponent(Component c)
         {
-            if (c is not MonoBehaviour b) return;
+            if (c is not MonoBehaviour b || b.awoken) return;
+            b.awoken = true;
             Call(b, "Awake");
             if (b.isActiveAndEnabled) Call(b, "OnEnable");
         }
@@ -429,7 +430,7 @@ namespace UnityEngine
             if (defer_wake > 0) return;
             foreach (var g in objects.ToArray())
             {
-                if (g.awake || g.asset || g.destroyed || !g.activeInHierarchy) continue;
+                if (g.asset || g.destroyed || !g.activeInHierarchy) continue;
                 g.awake = true;
                 foreach (var c in g.components.ToArray()) WakeComponent(c);
             }
@@ -447,14 +448,14 @@ namespace UnityEngine
         {
             foreach (var g in before.Except(after))
             {
-                if (!g.awake || g.asset) continue;
-                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.enabled) Call(b, "OnDisable");
+                if (g.asset) continue;
+                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.awoken && b.enabled) Call(b, "OnDisable");
                 routines.RemoveAll(r => r.owner.go == g);
             }
             foreach (var g in after.Except(before))
             {
-                if (!g.awake || g.asset) continue;
-                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.enabled) Call(b, "OnEnable");
+                if (g.asset) continue;
+                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.awoken && b.enabled && b.isActiveAndEnabled) Call(b, "OnEnable");
             }
             WakeAll();
         }
@@ -465,8 +466,8 @@ namespace UnityEngine
             foreach (var g in Subtree(root))
             {
                 if (g.destroyed) continue;
-                if (g.awake && !g.asset && g.activeInHierarchy)
-                    foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.enabled) Call(b, "OnDisable");
+                if (!g.asset && g.activeInHierarchy)
+                    foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.awoken && b.enabled) Call(b, "OnDisable");
                 g.destroyed = true;
                 foreach (var c in g.components) c.destroyed = true;
                 objects.Remove(g);
