@@ -43,6 +43,7 @@ public class Time_slow_power : MonoBehaviour {
 			
 			Time.timeScale=1;
 			Destroy(gameObject);
+			return;
 		}
 		// Time.deltaTime is scaled by timeScale, so these durations run in slowed game time and
 		// last longer in real seconds.
