@@ -32,7 +32,10 @@ while ((line = Console.ReadLine()) != null)
             break;
         default: Console.WriteLine("unknown command: " + command); break;
     }
-    if (scene != Application.loadedLevel) Console.WriteLine("scene: " + Application.loadedLevelName);
+    if (scene == Application.loadedLevel) continue;
+    // A new scene: its scripts start in the next frame.
+    Engine.Frame();
+    Console.WriteLine("scene: " + Application.loadedLevelName);
 }
 
 static void Tap(string argument)

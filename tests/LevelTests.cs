@@ -226,7 +226,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Werewolves_turn_and_dash_and_only_the_wolf_scores()
+    public void Werewolves_turn_and_dash()
     {
         Game.Round();
         var wolf = Game.Spawn(Scenes.werewolf, 0, 0.2f);
@@ -294,15 +294,19 @@ public class LevelTests
     }
 
     [Fact]
-    public void A_tapped_villager_ends_the_round()
+    public void A_tapped_villager_ends_the_round_even_before_a_werewolf_turns()
     {
-        Game.Round();
-        var villager = Game.Spawn(Scenes.villager, 0, 2);
-        Game.Tap(villager.transform.position);
-        Assert.Equal(-10, main_handler.game_state);
-        Assert.Equal(0, main_handler.points_int);
-        Engine.Run(1.1f);
-        Assert.NotNull(Game.Find("game_over(Clone)"));
+        foreach (var prefab in new[] { Scenes.villager, Scenes.werewolf })
+        {
+            Game.Round();
+            var villager = Game.Spawn(prefab, 0, 2);
+            Game.Tap(villager.transform.position);
+            Assert.Equal(-10, main_handler.game_state);
+            Assert.Equal(0, main_handler.points_int);
+            Assert.Equal(2, PlayerPrefs.GetInt("lives_calculator"));
+            Engine.Run(1.1f);
+            Assert.NotNull(Game.Find("game_over(Clone)"));
+        }
     }
 
     [Fact]
