@@ -204,7 +204,7 @@ public class BossTests
         Assert.Contains((Id(60), 100.0), Game.Reports);
         Engine.Run(0.6f);
         Assert.False(core.activeSelf);
-        Assert.Single(Engine.Live().Where(g => g.name == "zombie_straight(Clone)"));
+        Assert.Single(Engine.Live(), g => g.name == "zombie_straight(Clone)");
         Engine.Run(2f);
         Assert.True(boss == null);
     }

@@ -100,7 +100,7 @@ public class EffectTests
         spider.child_create = new[] { Scenes.zombie };
         spider.gameObject.tag = "wave_start";
         Engine.Run(0.2f);
-        Assert.Empty(Engine.Live().Where(g => g.name == "zombie_straight(Clone)"));
+        Assert.DoesNotContain(Engine.Live(), g => g.name == "zombie_straight(Clone)");
         spider.gameObject.tag = "Untagged";
         Engine.Run(0.2f);
         var small = Engine.Live().Single(g => g.name == "zombie_straight(Clone)");
@@ -125,6 +125,6 @@ public class EffectTests
         }
         Assert.Equal(300, PlayerPrefs.GetInt("Zombie"));
         Assert.InRange(Engine.All().Count(g => g.name == "brain(Clone)"), 1, 9);
-        Assert.Empty(Engine.All().Where(g => g.name == "soul(Clone)" || g.name == "meteor(Clone)" || g.name == "slow_time(Clone)"));
+        Assert.DoesNotContain(Engine.All(), g => g.name == "soul(Clone)" || g.name == "meteor(Clone)" || g.name == "slow_time(Clone)");
     }
 }

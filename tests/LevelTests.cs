@@ -154,7 +154,8 @@ public class LevelTests
             if (!final.activeSelf && GameObject.FindWithTag("final_wave")?.GetComponent<final_wave>().enabled == true) banner_before_final = true;
             return GameObject.FindWithTag("level_complete") != null;
         });
-        Assert.NotNull(Game.Find("level_complete(Clone)"));
+        Engine.Run(2f);
+        Assert.Single(GameObject.FindGameObjectsWithTag("level_complete"));
         Assert.True(banner_before_final);
         Assert.Null(waves.waves_prefab[0]);
         Assert.Null(waves.waves_prefab[1]);
@@ -171,7 +172,7 @@ public class LevelTests
         Engine.Pause();
         Engine.Frame();
         Assert.Equal(0f, Time.timeScale);
-        Assert.Single(Engine.Live().Where(g => g.name == "pause(Clone)"));
+        Assert.Single(Engine.Live(), g => g.name == "pause(Clone)");
     }
 
     [Fact]
@@ -335,7 +336,7 @@ public class LevelTests
             main_handler.popup_state = state;
             Handler.create_popup();
             Assert.NotNull(Game.Find(popup));
-            Assert.Single(Engine.Live().Where(g => g.name.EndsWith("(Clone)") && g.transform.parent == null && g.name != "play(Clone)" && g.name != "back_ground1(Clone)"));
+            Assert.Single(Engine.Live(), g => g.name.EndsWith("(Clone)") && g.transform.parent == null && g.name != "play(Clone)" && g.name != "back_ground1(Clone)");
         }
     }
 
