@@ -7,11 +7,9 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
-        public float magnitude => (float)Math.Sqrt(x * x + y * y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
@@ -79,21 +77,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) => Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
         public Quaternion inverse => new Quaternion(-x, -y, -z, w);
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                // Read back for the z-x-y order; enough for the quarter and half turns the game makes.
-                double sx = 2 * (w * x - y * z);
-                sx = Math.Max(-1, Math.Min(1, sx));
-                double ex = Math.Asin(sx);
-                double ey = Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
-                double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
-                float Deg(double r) { float d = (float)(r * 180 / Math.PI); d = (float)Math.Round(d, 3); return d < 0 ? d + 360 : d; }
-                return new Vector3(Deg(ex), Deg(ey), Deg(ez));
-            }
-        }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
