@@ -118,13 +118,11 @@ public static class Scenes
         close.time = new[] { Label("life_timer", 0, -2, no_lives), Label("life_elapsed", 0, -2.4f, no_lives) };
         close.parent_ = no_lives;
         close.check_time_text = true;
-        Engine.Register("prefab_of_every_stage/no_more_lives", no_lives);
         Popup("popuop connection error", "connection_error");
         foreach (var (popup, tag, scene) in new[] { ("survival_popup", "survival_popup", "survival_mode"), ("time_popup", "time_popup", "time_mode") })
         {
             var g = Popup(popup, tag);
             Button("play_" + scene, 0, -1, g, true, -6).AddComponent<ActionBtn>().levelName = scene;
-            Engine.Register("prefab_of_every_stage/" + popup, g);
         }
         Popup("war_mode_popup", "war_mode");
         Popup("legend_mode_popup ", "legend_mode");

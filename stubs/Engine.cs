@@ -211,6 +211,8 @@ namespace UnityEngine
                 position = p;
                 rotation = r;
                 localScale = parent_ == null ? s : Div(s, parent_.lossyScale);
+                // An object put under a prefab asset becomes part of that asset.
+                if (parent_ != null && parent_.gameObject.asset) Engine.Prefab(gameObject);
                 Engine.ActiveChanged(before, Engine.ActiveSubtree(gameObject));
             }
         }
@@ -454,7 +456,7 @@ namespace UnityEngine
             foreach (var g in after.Except(before))
             {
                 if (g.asset) continue;
-                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.awoken && b.enabled && b.isActiveAndEnabled) Call(b, "OnEnable");
+                foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.awoken && b.isActiveAndEnabled) Call(b, "OnEnable");
             }
             WakeAll();
         }
@@ -606,15 +608,16 @@ namespace UnityEngine
                 {
                     var a = all[i]; var b = all[j];
                     if (a.go == b.go || !Box(a).Overlaps(Box(b))) continue;
-                    foreach (var s in a.go.components.OfType<MonoBehaviour>().ToArray()) if (s.isActiveAndEnabled) Call(s, "OnTriggerStay2D", b);
-                    foreach (var s in b.go.components.OfType<MonoBehaviour>().ToArray()) if (s.isActiveAndEnabled) Call(s, "OnTriggerStay2D", a);
+                    Send(a.go, "OnTriggerStay2D", b);
+                    Send(b.go, "OnTriggerStay2D", a);
                 }
         }
 
-        static void Send(GameObject g, string message)
+        /// <summary>Calls a message on every enabled script of an object.</summary>
+        static void Send(GameObject g, string message, params object[] args)
         {
             if (g == null) return;
-            foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.isActiveAndEnabled) Call(b, message);
+            foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.isActiveAndEnabled) Call(b, message, args);
         }
 
         static void MouseEvents()

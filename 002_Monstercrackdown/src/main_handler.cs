@@ -151,8 +151,9 @@ public class main_handler : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("highscore1", points_int);
 			}
-			GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>().function_for_achievement_survival_mode();
-			GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>().survial_score_gamecenter();
+			for_Android_Achievement achievement = GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>();
+			achievement.function_for_achievement_survival_mode();
+			achievement.survial_score_gamecenter();
 		}
 		if(popup_state == 3)
 		{
@@ -160,8 +161,9 @@ public class main_handler : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("highscore2", points_int);
 			}
-			GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>().function_for_achievement_time_mode();
-			GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>().time_score_gamecenter();
+			for_Android_Achievement achievement = GameObject.FindGameObjectWithTag("android_achievement").GetComponent<for_Android_Achievement>();
+			achievement.function_for_achievement_time_mode();
+			achievement.time_score_gamecenter();
 		}
 		if(PlayerPrefs.GetInt("bestScore") < points_int)
 		{
