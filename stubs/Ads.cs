@@ -1,5 +1,6 @@
 // Stand-ins for the three ad networks (Chartboost, Unity Ads, Google Mobile Ads). Nothing is
-// fetched, shown or paid: caching or loading makes an ad ready, showing prints it and uses it up.
+// fetched, shown or paid: caching makes an ad ready, an AdMob load answers on the next frame,
+// showing prints it and uses it up.
 using UnityEngine;
 
 namespace ChartboostSDK
@@ -87,8 +88,11 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) { }
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
-            AdLoaded?.Invoke(this, EventArgs.Empty);
+            Engine.next_frame.Add(() =>
+            {
+                loaded = true;
+                AdLoaded?.Invoke(this, EventArgs.Empty);
+            });
         }
         public bool IsLoaded() => loaded;
         public void Show()

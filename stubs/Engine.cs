@@ -236,6 +236,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(Object obj, float at)> to_destroy = new List<(Object, float)>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
+        /// <summary>What an outside service answers on the next frame.</summary>
+        internal static readonly List<Action> next_frame = new List<Action>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -321,6 +323,9 @@ namespace UnityEngine
             frame_count++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
+            var answers = next_frame.ToArray();
+            next_frame.Clear();
+            foreach (var a in answers) a();
             StartPass();
             Physics();
             MouseEvents();
@@ -385,7 +390,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.ToArray()) if (g.transform.parent_ == null) DestroyNow(g);
             objects.Clear();
-            to_destroy.Clear(); invokes.Clear(); routines.Clear(); log.Clear();
+            to_destroy.Clear(); invokes.Clear(); routines.Clear(); log.Clear(); next_frame.Clear();
             pending_load = -1; pending_async = null; pressed = hovered = null;
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
             Input.Reset();

@@ -37,6 +37,14 @@ public class AchievementTests
         Assert.Contains((Id(0), 100.0), Game.Reports);
         Assert.Contains(("LEADERBOARD_ID_HIGHSCORE1", 900.0), Game.Reports);
         Assert.False(board.activeSelf);
+
+        Menu();
+        PlayerPrefs.SetInt("highscore2", 300);
+        board = Game.Build(() => Scenes.Obj("google_play", 0, 0));
+        board.AddComponent<google_play_init>().achivement = Game.Find("achievements");
+        Engine.Frame();
+        Assert.Contains(("LEADERBOARD_ID_HIGHSCORE2", 300.0), Game.Reports);
+        Assert.False(board.activeSelf);
     }
 
     [Fact]

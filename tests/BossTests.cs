@@ -126,6 +126,14 @@ public class BossTests
         Engine.Run(2.5f);
         Assert.True(boss == null);
         Assert.Equal(3, Engine.Live().Count(g => g.name == "minion(Clone)"));
+
+        var summoner = Game.Build(() => Necromancer("summoner", 5));
+        summoner.skeleton_creation = true;
+        summoner.create_skeleton = summoner.child_array[0];
+        Engine.Frame();
+        Game.Tap(summoner.transform.position);
+        Engine.Frame();
+        Assert.Equal(-10, summoner.chancter_state);
     }
 
     [Fact]

@@ -166,9 +166,16 @@ public class LevelTests
     }
 
     [Fact]
-    public void Pausing_mid_round_opens_one_pause_menu()
+    public void Pausing_opens_one_pause_menu_only_mid_round()
     {
-        Game.Play(4);
+        Game.Load(1);
+        Application.LoadLevel(4);
+        Engine.Run(0.1f);
+        Engine.Pause();
+        Engine.Frame();
+        Assert.Null(Game.Find("pause(Clone)"));
+        Game.Tap("play(Clone)");
+        Engine.Run(0.3f);
         Engine.Pause();
         Engine.Frame();
         Assert.Equal(0f, Time.timeScale);
@@ -400,8 +407,12 @@ public class LevelTests
         Engine.Run(1.5f);
         Assert.Equal("01:00", clock.GetComponent<TextMesh>().text);
         Game.Tap("play(Clone)");
+        var bones = Game.Spawn(Scenes.skeleton_monster, 0, -5.3f).GetComponent<skeleton>();
+        bones.check_random_position_for_hide = false;
+        bones.chancter_state = 1;
         Engine.Run(1.2f);
         Assert.Equal("00:59", clock.GetComponent<TextMesh>().text);
+        Assert.Equal(0, main_handler.lives);
         var time = clock.GetComponent<Time_for_time_mode>();
         time.seconds = 2;
         main_handler.points_int = 1500;

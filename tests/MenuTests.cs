@@ -1,3 +1,5 @@
+using UnityEngine.Advertisements;
+
 /// <summary>Jobs 1 to 9 and 11: the splash, the menu, the shop and the ads.</summary>
 public class MenuTests
 {
@@ -206,8 +208,11 @@ public class MenuTests
     public void The_video_reward_locks_for_an_hour()
     {
         OpenPage("more_meat");
+        var refill = DateTime.Now.AddMinutes(-12).ToShortTimeString();
+        PlayerPrefs.SetString("TimeOnExit", refill);
         Game.Tap("wv");
         Assert.Equal(1, PlayerPrefs.GetInt("wv"));
+        Assert.Equal(refill, PlayerPrefs.GetString("TimeOnExit"));
         Assert.False(Game.Find("wv").GetComponent<BoxCollider2D>().enabled);
         Assert.Matches(@"^5\d:\d\d$", Game.Find("wv_timer").GetComponent<TextMesh>().text);
         var claimed = DateTime.Now.AddMinutes(-59);
@@ -239,10 +244,16 @@ public class MenuTests
     public void Job08_lives()
     {
         Game.Load(1);
-        var stamp = DateTime.Now.AddMinutes(-12);
-        PlayerPrefs.SetString("TimeOnExit", stamp.ToShortTimeString());
+        var stamp = DateTime.Now.AddSeconds(-46);
+        PlayerPrefs.SetString("TimeOnExit", stamp.ToLongTimeString());
         PlayerPrefs.SetString("DateOnExit", stamp.ToShortDateString());
         PlayerPrefs.SetInt("lives_calculator", 1);
+        Application.LoadLevel(3);
+        Engine.Run(1.1f);
+        Assert.Matches(@"^00:4\d$", Game.Find("life_elapsed").GetComponent<TextMesh>().text);
+        stamp = DateTime.Now.AddMinutes(-12);
+        PlayerPrefs.SetString("TimeOnExit", stamp.ToShortTimeString());
+        PlayerPrefs.SetString("DateOnExit", stamp.ToShortDateString());
         PlayerPrefs.SetInt("Upgrade_live", 1);
         Application.LoadLevel(3);
         Engine.Run(0.1f);
@@ -363,6 +374,9 @@ public class MenuTests
         Engine.Run(2);
         Assert.Equal(1, Game.Count("Chartboost shows interstitial at GameOver"));
         Assert.Equal(0f, Game.Find("game_over(Clone)").transform.position.y, 3);
+        Advertisement.Reset();
+        ads.ShowAdsGameOver();
+        Assert.Equal(1, Game.Count("AdMob shows an interstitial"));
     }
 
     [Fact]

@@ -96,7 +96,7 @@ public class For_Lives : MonoBehaviour {
 				if(time[0] != null)
 				{
 					time[0].text = string.Format("{0:00}:{1:00}", (float)minutes_remaining, seconds_remaining);
-					time[1].text = string.Format("{0:00}:{1:00}", (float)span.TotalMinutes, (float)span.Seconds);	
+					time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (float)span.Seconds);	
 				}
 			}
 			

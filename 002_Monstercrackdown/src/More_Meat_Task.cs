@@ -142,8 +142,6 @@ public class More_Meat_Task : MonoBehaviour {
                 count++;
             }
         }
-        PlayerPrefs.SetString("TimeOnExit", DateTime.Now.ToShortTimeString());
-        PlayerPrefs.SetString("DateOnExit", DateTime.Now.ToShortDateString());
     }
     void for_text_changing()
     {

@@ -10,7 +10,6 @@ public class google_play_init : MonoBehaviour {
 	public GameObject achivement;
 	// Use this for initialization
 	void Start () {
-		showscore = false;
 	}
 	/// <summary>
 	/// If the player is not yet signed in, sign-in is only started here and LateUpdate finishes the

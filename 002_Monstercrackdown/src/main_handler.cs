@@ -27,6 +27,7 @@ public class main_handler : MonoBehaviour {
 		// A new scene: no round runs until this is enabled.
 		click_state = 0;
 		game_state = 0;
+		on_application_pause = 0;
 		// First run: three stored lives and the refill clock that For_Lives reads.
 		if(PlayerPrefs.GetString("TimeOnExit") == string.Empty)
 		{

@@ -149,9 +149,8 @@ public class necromancer : MonoBehaviour {
         }
         if (skeleton_creation)
         {
-            // Unlike the skull check, this one does not guard other states, so it can pull a foe
-            // out of any state until the cast clears the flag.
-            if (gameObject.transform.position.y <= 6)
+            // Like the skull check, this one never pulls a dying foe back out.
+            if (gameObject.transform.position.y <= 6 && chancter_state != -10)
             {
                 chancter_state = 4;
             }

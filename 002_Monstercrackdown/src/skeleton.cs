@@ -162,7 +162,7 @@ public class skeleton : MonoBehaviour {
 
         // main_handler.lives counts lives lost. one_live_down makes each monster cost at most one
         // life.
-        if(transform.position.y < -5.5 && one_live_down == false && main_handler.lives < total_live)
+        if(transform.position.y < -5.5 && one_live_down == false && main_handler.lives < total_live && Application.loadedLevel != 65)
         {
             main_handler.lives ++;
             GameObject.FindGameObjectWithTag("main_handler").GetComponent<main_handler>().live_one_down();
