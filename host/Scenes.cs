@@ -128,12 +128,14 @@ public static class Scenes
         Popup("legend_mode_popup ", "legend_mode");
         Popup("level_name", "level_name_survival", 2).AddComponent<Transparency_Only>();
 
-        zombie = Monster("zombie_straight", "zombie", true, g =>
+        // The villager walks as the zombie does; sprite_player_cs tells them apart by name.
+        Action<GameObject> walker = g =>
         {
             var s = g.AddComponent<sprite_player_cs>();
             s.walk = Frames(4); s.death_ = Frames(4); s.walk_sider = Frames(4);
             s.chancter_state = 1; s.sprite_speed = 0.1f;
-        });
+        };
+        zombie = Monster("zombie_straight", "zombie", true, walker);
         skeleton_monster = Monster("skeleton_straight", "skeleton", true, g =>
         {
             var s = g.AddComponent<skeleton>();
@@ -152,12 +154,7 @@ public static class Scenes
             w.walk = Frames(4); w.death_ = Frames(2); w.wolf_maker = Frames(8); w.dash_ = Frames(4);
             w.chancter_state = 1; w.sprite_speed = 0.1f;
         });
-        villager = Monster("villeger_straight", "villeger", false, g =>
-        {
-            var s = g.AddComponent<sprite_player_cs>();
-            s.walk = Frames(4); s.death_ = Frames(4); s.walk_sider = Frames(4);
-            s.chancter_state = 1; s.sprite_speed = 0.1f;
-        });
+        villager = Monster("villeger_straight", "villeger", false, walker);
     }
 
     /// <summary>A walker: a root moved by skeleton_speed (werewolf_speed for the werewolf) and the animated monster under it.</summary>
