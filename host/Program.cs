@@ -5,9 +5,12 @@ using UnityEngine;
 Scenes.Register();
 Engine.LoadScene(0);
 Engine.Frame();
+Console.WriteLine("scene: " + Application.loadedLevelName);
+// The splash fades for about two seconds, then opens the menu.
+while (Application.loadedLevel == 0) Engine.Frame();
 Engine.Frame();
 Console.WriteLine("scene: " + Application.loadedLevelName);
-Console.WriteLine("commands: tap NAME | tap X Y | key NAME | pause | wait SECONDS | show | prefs | quit");
+Console.WriteLine("commands: tap NAME | tap X Y | drag X1 Y1 X2 Y2 SECONDS | key NAME | pause | wait SECONDS | show | prefs | quit");
 
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -20,6 +23,7 @@ while ((line = Console.ReadLine()) != null)
     switch (command)
     {
         case "tap": Tap(argument); break;
+        case "drag": Drag(argument); break;
         case "key": Engine.Key(argument); Engine.Frame(); break;
         case "pause": Engine.Pause(); Engine.Frame(); break;
         case "wait":
@@ -53,6 +57,23 @@ static void Tap(string argument)
     }
     Engine.Press(point);
     Engine.Frame();
+    Engine.Release();
+    Engine.Frame();
+}
+
+static void Drag(string argument)
+{
+    var v = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries)
+        .Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+    if (v.Length != 5 || v.Any(float.IsNaN)) { Console.WriteLine("drag takes X1 Y1 X2 Y2 SECONDS, e.g. drag 0 -3 0 -2 0.1"); return; }
+    Engine.Press(new Vector2(v[0], v[1]));
+    Engine.Frame();
+    int frames = Math.Max(1, (int)Math.Round(v[4] * 30));
+    for (int i = 1; i <= frames; i++)
+    {
+        Engine.Move(new Vector2(v[0] + (v[2] - v[0]) * i / frames, v[1] + (v[3] - v[1]) * i / frames));
+        Engine.Frame();
+    }
     Engine.Release();
     Engine.Frame();
 }

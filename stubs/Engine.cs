@@ -627,7 +627,7 @@ namespace UnityEngine
 
         static void MouseEvents()
         {
-            var over = ColliderAt(Input.mousePosition)?.gameObject;
+            var over = ColliderAt(Camera.main.ScreenToWorldPoint(Input.mousePosition))?.gameObject;
             if (hovered != null && !ReferenceEquals(hovered, over)) Send(hovered, "OnMouseExit");
             hovered = over;
             if (Input.GetMouseButtonDown(0)) { pressed = over; Send(pressed, "OnMouseDown"); }

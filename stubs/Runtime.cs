@@ -31,8 +31,8 @@ namespace UnityEngine
         public static int touchCount => held || up ? 1 : 0;
         public static Touch GetTouch(int index) => new Touch { phase = phase, position = mouse };
 
-        internal static void Press(Vector2 p) { mouse = p; down = held = true; phase = TouchPhase.Began; }
-        internal static void Move(Vector2 p) { mouse = p; phase = TouchPhase.Moved; }
+        internal static void Press(Vector2 p) { mouse = Camera.WorldToScreen(p); down = held = true; phase = TouchPhase.Began; }
+        internal static void Move(Vector2 p) { mouse = Camera.WorldToScreen(p); phase = TouchPhase.Moved; }
         internal static void Release() { up = true; held = false; phase = TouchPhase.Ended; }
         internal static void EndFrame()
         {
@@ -40,7 +40,7 @@ namespace UnityEngine
             keys.Clear();
             if (held) phase = TouchPhase.Stationary;
         }
-        internal static void Reset() { EndFrame(); held = false; mouse = Vector3.zero; phase = TouchPhase.Ended; }
+        internal static void Reset() { EndFrame(); held = false; mouse = Camera.WorldToScreen(Vector2.zero); phase = TouchPhase.Ended; }
     }
 
     /// <summary>Kept in memory for the run.</summary>
@@ -103,8 +103,11 @@ namespace UnityEngine
     {
         public static Camera main { get; internal set; } = new Camera();
         public Matrix4x4 projectionMatrix = Matrix4x4.identity;
-        /// <summary>A plain mapping: a screen point is the same world point.</summary>
-        public Vector3 ScreenToWorldPoint(Vector3 position) => position;
+        /// <summary>An orthographic view ten world units tall, centred on the origin: 128 pixels a unit.</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 position) =>
+            new Vector3((position.x - Screen.width / 2f) / 128f, (position.y - Screen.height / 2f) / 128f, position.z);
+        internal static Vector3 WorldToScreen(Vector2 point) =>
+            new Vector3(point.x * 128f + Screen.width / 2f, point.y * 128f + Screen.height / 2f, 0);
     }
 
     public static class Debug

@@ -155,6 +155,14 @@ public class BossTests
         Assert.Equal(-10, partner.chancter_state);
         Engine.Frame();
         Assert.Equal(6, waiting.chancter_state);
+
+        var (late, gone) = Game.Build(() => (Necromancer("late", 5), Necromancer("gone", 3)));
+        late.chancter_state = 8;
+        late.check_necromancer1 = true;
+        late.necromancer_ = new[] { gone.gameObject };
+        Object.Destroy(gone.gameObject);
+        Engine.Run(0.1f);
+        Assert.Equal(6, late.chancter_state);
         main_handler.game_state = -10;
         float y = waiting.transform.position.y;
         Engine.Run(0.5f);

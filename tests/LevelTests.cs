@@ -54,14 +54,30 @@ public class LevelTests
         Assert.False(Game.Find("4").GetComponent<BoxCollider2D>().enabled);
         Assert.NotNull(Engine.Live().FirstOrDefault(g => g.name == "lock_image(Clone)" && g.transform.parent == Game.Find("4").transform));
 
+        var list = Game.Find("list").transform;
         Engine.Press(new Vector2(0, -3.5f));
         Engine.Frame();
         Engine.Move(new Vector2(0, -2.5f));
         Engine.Frame();
-        Assert.Equal(1f, Game.Find("list").transform.position.y, 3);
+        Assert.Equal(1f, list.position.y, 3);
+        Engine.Run(0.5f);
         Engine.Release();
         Engine.Run(0.5f);
-        Assert.Equal(0f, Game.Find("list").transform.position.y, 3);
+        Assert.Equal(1f, list.position.y, 3);
+        Engine.Press(new Vector2(0, -2));
+        Engine.Frame();
+        Engine.Move(new Vector2(0, -1.75f));
+        Engine.Frame();
+        Engine.Release();
+        Engine.Run(1.2f);
+        Assert.Equal(4.45f, list.position.y, 3);
+        Engine.Press(new Vector2(0, 0));
+        Engine.Frame();
+        Engine.Move(new Vector2(0, -1));
+        Engine.Frame();
+        Engine.Release();
+        Engine.Run(0.5f);
+        Assert.Equal(-7.225106f, list.position.y, 3);
 
         Game.Tap("right");
         Engine.Run(1.1f);
@@ -264,6 +280,13 @@ public class LevelTests
         Assert.Contains(Engine.log, l => l.StartsWith("plays crack"));
         Engine.Run(0.5f);
         Assert.True(stone == null);
+
+        var closing = Game.Spawn(Scenes.rock, 0, 3.2f);
+        closing.GetComponent<rock_script>().chancter_state = 3;
+        Engine.Run(3.5f);
+        Assert.True(closing.transform.position.y < 0);
+        Game.Tap(closing.transform.position);
+        Assert.Equal(2, PlayerPrefs.GetInt("rocks"));
     }
 
     [Fact]

@@ -14,6 +14,10 @@ public class MenuTests
     public void Job01_splash_opens_the_menu()
     {
         Game.Load(0);
+        Engine.Run(1.5f);
+        Assert.Equal("splash", Application.loadedLevelName);
+        Assert.True(Game.Find("splash").GetComponent<Renderer>().material.color.a < 1);
+        Engine.Run(0.6f);
         Assert.Equal("playgame", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("level"));
     }

@@ -98,9 +98,6 @@ public class ActionBtn : MonoBehaviour {
 			// A non-empty levelName takes priority and methodname is then never sent.
 			if(levelName != string.Empty)
 			{
-				// PlaySound has already run in the branch above, so a level button plays its clip
-				// twice.
-				PlaySound();
 				Application.LoadLevel(levelName);
 			}
 			else if(targetobject != null)

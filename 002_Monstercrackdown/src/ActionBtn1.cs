@@ -95,14 +95,12 @@ public class ActionBtn1 : MonoBehaviour {
 			}
 			if(levelName != string.Empty)
 			{
-				PlaySound();
 				Application.LoadLevel(levelName);
 			}
 			else if(targetobject != null)
 			{
-				// The sound plays before the lives check, so a blocked press still gives audio
-				// feedback.
-				PlaySound();
+				// Any click sound has played above, before the lives check, so a blocked press
+				// still gives audio feedback.
 				// Only applies on scene 3, to buttons other than back_btn, and only while no
 				// "no_more_live" popup exists, so repeated taps do not stack popups.
 				if(gameObject.name != "back_btn" && Application.loadedLevel == 3 && GameObject.FindGameObjectWithTag("no_more_live") == null)

@@ -113,7 +113,7 @@ public class For_Lives : MonoBehaviour {
 					{
 						minutes_remaining = 4;
 						seconds_remaining = 59;
-						if(time[0] != null || time[1] != null)
+						if(time[0] != null && time[1] != null)
 						{
 								time[0].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
 								time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (int)span.Seconds);

@@ -212,7 +212,7 @@ public class More_Meat_Task : MonoBehaviour {
                 }
                 // The stamp is refreshed every frame while unclaimed, so the hour counts from the
                 // moment of claiming.
-                PlayerPrefs.SetString("Timeforvideo", DateTime.Now.ToShortTimeString());
+                PlayerPrefs.SetString("Timeforvideo", DateTime.Now.ToLongTimeString());
                 PlayerPrefs.SetString("Dateforvideo", DateTime.Now.ToShortDateString());
             }
         }

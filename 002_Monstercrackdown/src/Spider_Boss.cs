@@ -46,7 +46,7 @@ public class Spider_Boss : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// When the game is lost, a living boss walks back up and is removed above y = 7.
-		if((main_handler.game_state == -10) && (character_state !=10))
+		if((main_handler.game_state == -10) && (character_state !=-10))
 		{	
 			// The negated down vector moves the boss upward.
 			transform.Translate(-Vector3.down * Time.deltaTime * speed_down);

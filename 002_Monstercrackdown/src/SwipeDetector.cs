@@ -51,6 +51,7 @@ public class SwipeDetector : MonoBehaviour {
 
 	void Start () {
 		ismovee = true;
+		startMarker = endMarker = transform.position;
 	
 	
 	}
@@ -119,13 +120,14 @@ public class SwipeDetector : MonoBehaviour {
 	public void OnMouseUp() {
 		
 		 swipeTime = Time.time - startTime;
-		 // startPos is a world point but mousePosition is in pixels, so this distance mixes the
-		 // two units.
+		 // startPos and mousePosition are both pixels. A release without a fling keeps the list
+		 // where it was dragged.
+		 startMarker = endMarker = gameObject.transform.position;
 		 swipeDist = (new Vector3(0 , Input.mousePosition.y ,0  ) - new Vector3(0 , startPos.y , 0)).magnitude;
 		
 		
 		
-		// A fling needs release within 0.5 s and over 14 units.
+		// A fling needs release within 0.5 s and over 14 pixels.
 		if (swipeTime < maxSwipeTime && 
 		    swipeDist > minSwipeDist) {
 			
@@ -139,9 +141,8 @@ public class SwipeDetector : MonoBehaviour {
 				lastSwipe = SwipeDirection.Up;
 				startMarker = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y ,gameObject.transform.position.z);
 				
-				// Target y is the swipe distance over 10, absolute, not added to the current
-				// position.
-				endMarker = new Vector3(gameObject.transform.position.x ,  swipeDist/10 ,gameObject.transform.position.z);
+				// Target y is the swipe distance over 10, added to the current position.
+				endMarker = new Vector3(gameObject.transform.position.x ,  gameObject.transform.position.y + swipeDist/10 ,gameObject.transform.position.z);
 			
 			} else if (direction < 0) {
 				lastSwipeTime = 0;
@@ -151,7 +152,7 @@ public class SwipeDetector : MonoBehaviour {
 				lastSwipe = SwipeDirection.Down;
 				startMarker = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y ,gameObject.transform.position.z);
 				
-				endMarker = new Vector3(gameObject.transform.position.x , -swipeDist/10 ,gameObject.transform.position.z);
+				endMarker = new Vector3(gameObject.transform.position.x , gameObject.transform.position.y - swipeDist/10 ,gameObject.transform.position.z);
 				
 			}
 			// Overwrites the zero set in the branches, so the release time is always kept.
@@ -170,8 +171,8 @@ public class SwipeDetector : MonoBehaviour {
 		swipe_ = true;
 		lastSwipe = SwipeDirection.None;
 		lastSwipeTime = 0;
-		// Both start points use world coordinates, used for the drag and the fling.
-		startPos = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		// The drag's start point is in world coordinates, the fling's in pixels.
+		startPos = (Vector2) Input.mousePosition;
 		startPos_ = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		startTime = Time.time;
 		currentPos = startPos_;

@@ -52,7 +52,7 @@ public class Time_for_time_mode : MonoBehaviour {
                 {
                     minutes += 1;
 
-                    seconds = seconds - 59;
+                    seconds = seconds - 60;
                 }
             }
 
@@ -81,7 +81,7 @@ public class Time_for_time_mode : MonoBehaviour {
                 else
                 {
 
-                    if (seconds <= 0)
+                    if (seconds < 0)
                     {
                         seconds = 59;
 

@@ -77,6 +77,8 @@ public class Time_slow_power : MonoBehaviour {
 
 		gameObject.transform.position = inital_position;
 		speed_state = 4;
+		// The again_fast after this call then lands the time scale on exactly 1.
+		start = 1;
 		gameObject.SetActive (false);
 
 	}

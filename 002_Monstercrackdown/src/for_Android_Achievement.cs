@@ -114,23 +114,23 @@ public class for_Android_Achievement : MonoBehaviour {
 		m_Leaderboard = Social.CreateLeaderboard();
 		m_Leaderboard.id = leaderboardID;
 		// LoadScores is asynchronous, so the callback runs later, after the request completes.
-		m_Leaderboard.LoadScores((bool result) => { DidLoadLeaderboard(result); });
+		m_Leaderboard.LoadScores((bool result) => { DidLoadLeaderboard(result, m_Leaderboard); });
 	}
 	void DoLeaderboard2()
 	{
 		m_Leaderboard2 = Social.CreateLeaderboard();
 		m_Leaderboard2.id = leaderboardID2;
-		m_Leaderboard2.LoadScores((bool result) => { DidLoadLeaderboard(result); });
+		m_Leaderboard2.LoadScores((bool result) => { DidLoadLeaderboard(result, m_Leaderboard2); });
 	}
 
 
 	/// <summary>
 	/// This only writes to the debug log and stores nothing.
 	/// </summary>
-	void DidLoadLeaderboard(bool result)
+	void DidLoadLeaderboard(bool result, ILeaderboard board)
 	{
-		Debug.Log("Received " + m_Leaderboard.scores.Length + " scores");
-		foreach (IScore score in m_Leaderboard.scores)
+		Debug.Log("Received " + board.scores.Length + " scores");
+		foreach (IScore score in board.scores)
 			Debug.Log(score);
     }
 
@@ -594,11 +594,11 @@ public class for_Android_Achievement : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 		if (gameObject.name == "Leader_Board") {
-			// Starts sign-in. The callback only logs the result.
+			// Starts sign-in. The callback logs the result and then opens the leaderboards.
 			Social.localUser.Authenticate (success => {
 				Debug.Log (success);
+				Social.ShowLeaderboardUI ();
 			});
-			Social.ShowLeaderboardUI ();
 		} else {
 			Social.ShowAchievementsUI ();
 		}

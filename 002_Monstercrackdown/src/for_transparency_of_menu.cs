@@ -15,7 +15,6 @@ public class for_transparency_of_menu : MonoBehaviour {
 		count = 0;
 		transparency_ = 1f;
 	  	PlayerPrefs.SetInt ("level", 1);
-		Application.LoadLevel (1);
 	}
 
 	void Update () {

@@ -506,8 +506,9 @@ public class necromancer : MonoBehaviour {
 		GetComponent<SpriteRenderer> ().sprite = walk [0];
 
 		// Partners are read in necromancer_; state 6 or 7 resumes once the watched partner is
-		// dying, and nulling an entry makes it count once.
-		if (check_necromancer1 && necromancer_ [0].GetComponent<necromancer> ().chancter_state == -10) {
+		// dying (the single watched partner also once it is gone), and nulling an entry makes it
+		// count once.
+		if (check_necromancer1 && (necromancer_ [0] == null || necromancer_ [0].GetComponent<necromancer> ().chancter_state == -10)) {
 
 			chancter_state = 6;
 		}

@@ -449,9 +449,8 @@ public class rock_script : MonoBehaviour {
         {
             index = 3;
             GetComponent<SpriteRenderer>().sprite = walk[3];
-            // Negative speed makes the downward Translate move the rock up while its eyes are
-            // closed.
-            speed = -1;
+            // The rock keeps walking down with its eyes closed until they reopen below y 0.
+            speed = 1;
             // Index was just set to 3, so this test never passes.
             if (index > 4)
             {

@@ -332,7 +332,7 @@ public class skeleton : MonoBehaviour {
 
             time_for_traparency -= Time.deltaTime;
             GetComponent<Renderer>().material.color = new Vector4(GetComponent<Renderer>().material.color.r, GetComponent<Renderer>().material.color.g, GetComponent<Renderer>().material.color.b, time_for_traparency);
-
+            time_count = 0;
         }
 
 
