@@ -27,7 +27,7 @@ while ((line = Console.ReadLine()) != null)
         case "key": Engine.Key(argument); Engine.Frame(); break;
         case "pause": Engine.Pause(); Engine.Frame(); break;
         case "wait":
-            if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Engine.Run(seconds);
+            if (Numbers(argument, 1) is float[] seconds) Engine.Run(seconds[0]);
             else Console.WriteLine("wait takes seconds, e.g. wait 2");
             break;
         case "show": Show(); break;
@@ -44,11 +44,9 @@ while ((line = Console.ReadLine()) != null)
 
 static void Tap(string argument)
 {
-    var xy = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     Vector2 point;
-    if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
-        && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
-        point = new Vector2(x, y);
+    if (Numbers(argument, 2) is float[] xy)
+        point = new Vector2(xy[0], xy[1]);
     else
     {
         var target = GameObject.Find(argument);
@@ -63,9 +61,8 @@ static void Tap(string argument)
 
 static void Drag(string argument)
 {
-    var v = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries)
-        .Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
-    if (v.Length != 5 || v.Any(float.IsNaN)) { Console.WriteLine("drag takes X1 Y1 X2 Y2 SECONDS, e.g. drag 0 -3 0 -2 0.1"); return; }
+    var v = Numbers(argument, 5);
+    if (v == null) { Console.WriteLine("drag takes X1 Y1 X2 Y2 SECONDS, e.g. drag 0 -3 0 -2 0.1"); return; }
     Engine.Press(new Vector2(v[0], v[1]));
     Engine.Frame();
     int frames = Math.Max(1, (int)Math.Round(v[4] * 30));
@@ -76,6 +73,16 @@ static void Drag(string argument)
     }
     Engine.Release();
     Engine.Frame();
+}
+
+/// <summary>Exactly that many numbers, or null.</summary>
+static float[] Numbers(string argument, int count)
+{
+    var words = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    var numbers = new float[words.Length];
+    for (int i = 0; i < words.Length; i++)
+        if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i])) return null;
+    return numbers.Length == count ? numbers : null;
 }
 
 static void Show()
