@@ -19,7 +19,7 @@ public class ActionBtn : MonoBehaviour {
 	
 	void Start()
 	{
-		spriteRenderer = GetComponent<Renderer>() as SpriteRenderer;
+		spriteRenderer = GetComponent<SpriteRenderer>();
 		initialscale = transform.localScale;
 		// Overwrites whatever target was set in the inspector.
 		targetobject = GameObject.FindGameObjectWithTag("main_handler");

@@ -39,11 +39,11 @@ public class For_Lives : MonoBehaviour {
 		seconds_remaining = 59;
 		// Starts from 4:59 and subtracts elapsed time, for example 2 min 10 s elapsed shows 02:49.
 		minutes_remaining = minutes_remaining - (int)span.TotalMinutes;
-		seconds_remaining = seconds_remaining - (int)span.Seconds;
+		seconds_remaining = seconds_remaining - span.Seconds;
 		if(time[0] != null)
 		{
 			time[0].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
-			time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (int)span.Seconds);	
+			time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, span.Seconds);	
 		}
 		
 	}
@@ -74,7 +74,7 @@ public class For_Lives : MonoBehaviour {
 				minutes_remaining--;
 			}
 				time[0].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
-				time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (int)span.Seconds);
+				time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, span.Seconds);
 		}
 			if(life_count_check)
 			{
@@ -95,8 +95,8 @@ public class For_Lives : MonoBehaviour {
 				}
 				if(time[0] != null)
 				{
-					time[0].text = string.Format("{0:00}:{1:00}", (float)minutes_remaining, seconds_remaining);
-					time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (float)span.Seconds);	
+					time[0].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
+					time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, span.Seconds);	
 				}
 			}
 			
@@ -116,7 +116,7 @@ public class For_Lives : MonoBehaviour {
 						if(time[0] != null && time[1] != null)
 						{
 								time[0].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
-								time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, (int)span.Seconds);
+								time[1].text = string.Format("{0:00}:{1:00}", (int)span.TotalMinutes, span.Seconds);
 						}
 						PlayerPrefs.SetInt("lives_calculator", PlayerPrefs.GetInt("lives_calculator")+1);
 					}

@@ -32,34 +32,30 @@ public class Mode_lock : MonoBehaviour {
             // buttons never stack popups.
             if (GameObject.FindGameObjectWithTag("survival_popup") == null && GameObject.FindGameObjectWithTag("time_popup") == null && GameObject.FindGameObjectWithTag("war_mode") == null && GameObject.FindGameObjectWithTag("legend_mode") == null)
             {
-                GameObject g_;
                 // If the prefab is missing, Resources.Load returns null and Instantiate throws.
-                g_ = Instantiate(Resources.Load("prefab_of_every_stage/survival_popup")) as GameObject;
+                Instantiate(Resources.Load("prefab_of_every_stage/survival_popup"));
             }
         }
         else if (gameObject.name == "time")
         {
             if (GameObject.FindGameObjectWithTag("survival_popup") == null && GameObject.FindGameObjectWithTag("time_popup") == null && GameObject.FindGameObjectWithTag("war_mode") == null && GameObject.FindGameObjectWithTag("legend_mode") == null)
             {
-                GameObject g_;
-                g_ = Instantiate(Resources.Load("prefab_of_every_stage/time_popup")) as GameObject;
+                Instantiate(Resources.Load("prefab_of_every_stage/time_popup"));
             }
         }
         else if (gameObject.name == "war")
         {
             if (GameObject.FindGameObjectWithTag("survival_popup") == null && GameObject.FindGameObjectWithTag("time_popup") == null && GameObject.FindGameObjectWithTag("war_mode") == null && GameObject.FindGameObjectWithTag("legend_mode") == null)
             {
-                GameObject g_;
-                g_ = Instantiate(Resources.Load("prefab_of_every_stage/war_mode_popup")) as GameObject;
+                Instantiate(Resources.Load("prefab_of_every_stage/war_mode_popup"));
             }
         }
         else if (gameObject.name == "legend")
         {
             if (GameObject.FindGameObjectWithTag("survival_popup") == null && GameObject.FindGameObjectWithTag("time_popup") == null && GameObject.FindGameObjectWithTag("war_mode") == null && GameObject.FindGameObjectWithTag("legend_mode") == null)
             {
-                GameObject g_;
                 // The path is matched exactly, including its trailing space.
-                g_ = Instantiate(Resources.Load("prefab_of_every_stage/legend_mode_popup ")) as GameObject;
+                Instantiate(Resources.Load("prefab_of_every_stage/legend_mode_popup "));
             }
         }
 

@@ -125,21 +125,19 @@ public class More_Meat_Task : MonoBehaviour {
                 seconds_remaining = 0 - difference.Seconds;
 
             }
-            show_text[1].text = string.Format("{0:00}:{1:00}", (float)minutes_remaining, seconds_remaining);
+            show_text[1].text = string.Format("{0:00}:{1:00}", minutes_remaining, seconds_remaining);
         }
 
         // After 60 minutes the "wv" flag is cleared, so the video reward can be claimed again.
         if ((int)difference.TotalMinutes >= 60)
         {
             double minus_time = (int)difference.TotalMinutes;
-            int count = 0;
             while (minus_time >= 60)
             {
                 minus_time = minus_time - 60;
                 show_text[1].gameObject.SetActive(false);
                 show_text[0].gameObject.SetActive(false);
                 PlayerPrefs.SetInt("wv", 0);
-                count++;
             }
         }
     }

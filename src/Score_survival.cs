@@ -14,8 +14,6 @@ public class Score_survival : MonoBehaviour {
 
     public GUIText points_score;
 
-    private string level_name_string;
-
     public GUIText level_name;
 
     public static int level_run_state;
@@ -50,9 +48,7 @@ public class Score_survival : MonoBehaviour {
 
             level = level + 1;
 
-            level_name_string = "Level " + level.ToString();
-
-            level_name.text = level_name_string;
+            level_name.text = "Level " + level;
 
             // Skips spawning a second banner while one is still shown.
             if (GameObject.FindGameObjectWithTag("level_name_survival") == null)

@@ -172,7 +172,7 @@ public class SwipeDetector : MonoBehaviour {
 		lastSwipe = SwipeDirection.None;
 		lastSwipeTime = 0;
 		// The drag's start point is in world coordinates, the fling's in pixels.
-		startPos = (Vector2) Input.mousePosition;
+		startPos = Input.mousePosition;
 		startPos_ = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		startTime = Time.time;
 		currentPos = startPos_;

@@ -113,28 +113,28 @@ public class wolf_villeger : MonoBehaviour {
                         int temp = Random.Range(1, 8);
                         if (temp == 1 && PlayerPrefs.GetInt("light") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 10)
                         {
-                            GameObject glue = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/soul"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                            Instantiate(Resources.Load("prefab_of_every_stage/soul"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
                         else if (temp == 2 && PlayerPrefs.GetInt("splash") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 5)
                         {
-                            GameObject p = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/meteor"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                            Instantiate(Resources.Load("prefab_of_every_stage/meteor"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
                         else if (temp == 3 && PlayerPrefs.GetInt("slowtime") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 15)
                         {
-                            GameObject bomb = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/slow_time"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                            Instantiate(Resources.Load("prefab_of_every_stage/slow_time"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
                         else
                         {
-                            GameObject bomb = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/brain"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                            Instantiate(Resources.Load("prefab_of_every_stage/brain"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
                     }
                     else if (Application.loadedLevel == 65 && Random.Range(0, 100) >= 98)
                     {
-                        GameObject clock = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/clock"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                        Instantiate(Resources.Load("prefab_of_every_stage/clock"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                     }
                     else if (Application.loadedLevel == 64 && Random.Range(0, 100) >= 98)
                     {
-                        GameObject brain = (GameObject)Instantiate(Resources.Load("prefab_of_every_stage/brain"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
+                        Instantiate(Resources.Load("prefab_of_every_stage/brain"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                     }
 
                     // The achievement fires only at these exact kill counts, so the counter has to
