@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// character_state: 1 walk, 2 pain, 3 create child, 4 stand, -10 death, -11 retreat. index_temp
-/// marks whether the current animation has been rewound to frame 0.
+/// character_state: 1 walk, 2 pain, 3 create child, 4 stand, -10 death, -11 retreat.
+/// animation_phase marks whether the current animation has been rewound to frame 0.
 /// </summary>
 public class Spider_Boss : MonoBehaviour {
 
@@ -20,11 +20,11 @@ public class Spider_Boss : MonoBehaviour {
 	int index;
 	public float sprite_speed;
 	float time_for_traparency;
-	int index_temp;
+	int animation_phase;
 	public GameObject[] eyes_;
-	bool eye_temp;
+	bool eyes_shown;
 	public float speed_down;
-	int temp_character_state;
+	int approach_state;
 	GameObject combo_object;
 
 	//game play if attach to game center 
@@ -38,9 +38,9 @@ public class Spider_Boss : MonoBehaviour {
 
 		index=0;
 		time_for_traparency = 1f;
-		index_temp = 0;
-		eye_temp = true;
-		temp_character_state = 0;
+		animation_phase = 0;
+		eyes_shown = true;
+		approach_state = 0;
 	}
 	
 	// Update is called once per frame
@@ -58,14 +58,14 @@ public class Spider_Boss : MonoBehaviour {
 		}
 		// Walks down until y = 2 on the first approach only. After that, any state other than pain
 		// or death becomes standing.
-		if((this.gameObject.transform.position.y > 2) && (temp_character_state == 0) && (character_state == 1) && (main_handler.game_state != -10))
+		if((this.gameObject.transform.position.y > 2) && (approach_state == 0) && (character_state == 1) && (main_handler.game_state != -10))
 		{
 			transform.Translate(Vector3.down * Time.deltaTime * speed_down);
 		}
 		else if((character_state!=2 && character_state != -10) && (main_handler.game_state != -10))
 		{ 
 			character_state = 4;
-			temp_character_state = 1;
+			approach_state = 1;
 		}
 		if(character_state == 1)
 		{
@@ -91,10 +91,10 @@ public class Spider_Boss : MonoBehaviour {
 
 	void walk_back()
 	{
-		if(index_temp != 0)
+		if(animation_phase != 0)
 		{
 			index =0;
-			index_temp = 0;
+			animation_phase = 0;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed)
@@ -118,10 +118,10 @@ public class Spider_Boss : MonoBehaviour {
 
 	void Walk()
 	{
-		if(index_temp == 0)
+		if(animation_phase == 0)
 		{
 			index = 0;
-			index_temp++;
+			animation_phase++;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed)
@@ -141,13 +141,13 @@ public class Spider_Boss : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Standing turns the eyes back on once after a hit, when eye_temp was cleared and index is
+	/// Standing turns the eyes back on once after a hit, when eyes_shown was cleared and index is
 	/// above 0.
 	/// </summary>
 	void Stand()
 	{
 		GetComponent<SpriteRenderer>().sprite = walk[0];
-		if(!eye_temp)
+		if(!eyes_shown)
 		{
 			if(index>0)
 			{
@@ -155,7 +155,7 @@ public class Spider_Boss : MonoBehaviour {
 				{
 					eyes_[s].GetComponent<Renderer>().enabled = true;
 					eyes_[s].gameObject.GetComponent<Collider2D>().enabled = true;
-					eye_temp = true;
+					eyes_shown = true;
 				}
 			}
 		}
@@ -165,10 +165,10 @@ public class Spider_Boss : MonoBehaviour {
 	{
 		// The core is hidden at once, so it cannot be tapped during the death animation.
 		core.SetActive(false);
-		if(index_temp == 0)
+		if(animation_phase == 0)
 		{
 			index = 0;
-			index_temp++;
+			animation_phase++;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed)
@@ -206,22 +206,22 @@ public class Spider_Boss : MonoBehaviour {
 
 	void Pain()
 	{
-		if(index_temp == 0)
+		if(animation_phase == 0)
 		{
 			index = 0;
-			index_temp++;
+			animation_phase++;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed)
 		{
 			
 			GetComponent<SpriteRenderer>().sprite = pain[index];
-			// At the last pain frame the boss returns to walking, and index_temp is reset so Walk
-			// restarts at frame 0.
+			// At the last pain frame the boss returns to walking, and animation_phase is reset so
+			// Walk restarts at frame 0.
 			if(index > pain.Length-2)
 			{
 				character_state = 1;
-				index_temp = 0;
+				animation_phase = 0;
 			}
 			else
 			{
@@ -233,10 +233,10 @@ public class Spider_Boss : MonoBehaviour {
 	
 	void Create_child()
 	{
-		if(index_temp == 0)
+		if(animation_phase == 0)
 		{
 			index = 0;
-			index_temp++;
+			animation_phase++;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed)
@@ -246,7 +246,7 @@ public class Spider_Boss : MonoBehaviour {
 			if(index > create_child.Length-2)
 			{
 				character_state = 1;
-				index_temp = 0;
+				animation_phase = 0;
 			}
 			else
 			{
@@ -266,7 +266,7 @@ public class Spider_Boss : MonoBehaviour {
 		{
 			eyes_[s].GetComponent<Renderer>().enabled = false;
 			eyes_[s].gameObject.GetComponent<Collider2D>().enabled = false;
-			eye_temp = false;
+			eyes_shown = false;
 		}
 		this.gameObject.GetComponent<Spider_controller>().repair_eye();
 		character_state=2;

@@ -19,10 +19,10 @@ public class golem_script : MonoBehaviour {
 
 	int save_index_smash_images;
 	
-	int temp;
+	int animation_phase;
 	
 	int for_smash_index;
-	int index_temp;
+	int damage_index;
 	int index_;
 	
 	bool one_live_down;
@@ -46,8 +46,8 @@ public class golem_script : MonoBehaviour {
 
 		index = 0;
 		time_for_traparency = 1f;
-		temp = 0;
-		index_temp = 0;
+		animation_phase = 0;
+		damage_index = 0;
 		for_smash_index = -1;
 		one_live_down = false;
 		stone_index = 0;
@@ -92,15 +92,15 @@ public class golem_script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each hit adds 2 to index_temp, so the fourth hit (8) kills the golem; while smashing, hits
+	/// Each hit adds 2 to damage_index, so the fourth hit (8) kills the golem; while smashing, hits
 	/// are ignored.
 	/// </summary>
 	public void OnMouseDown_ () 
 	{
-		if(chancter_state != 2 && index_temp != 8 )
+		if(chancter_state != 2 && damage_index != 8 )
 		{	
-			index_temp += 2;
-			if(index_temp == 8)
+			damage_index += 2;
+			if(damage_index == 8)
 			{
 				if(main_handler.combo_points>0)
 				{
@@ -136,11 +136,11 @@ public class golem_script : MonoBehaviour {
 
 			GetComponent<SpriteRenderer>().sprite = walk[index];
 
-			// Walks frames 0 to index_temp and back, so each hit shifts the walk into a more
+			// Walks frames 0 to damage_index and back, so each hit shifts the walk into a more
 			// damaged frame set.
-			if(index>index_temp)
+			if(index>damage_index)
 			{
-				index = index_temp;
+				index = damage_index;
 			}
 			else
 			{
@@ -157,10 +157,10 @@ public class golem_script : MonoBehaviour {
 	    	-0.2f
 	    );
 		this.gameObject.transform.parent = null;
-		if(temp == 0)
+		if(animation_phase == 0)
 		{
 			index = 0;
-			temp++;
+			animation_phase++;
 		}
 		time_count += Time.deltaTime;
 		if(time_count > sprite_speed/3)
@@ -181,13 +181,13 @@ public class golem_script : MonoBehaviour {
 
 	void smash_it()
 	{
-		// Picks the smash clip for the current damage: 4 frames per 2 damage, so index_temp 4
+		// Picks the smash clip for the current damage: 4 frames per 2 damage, so damage_index 4
 		// starts at frame 8 and plays to 12.
 		if(for_smash_index == -1)
 		{
 			for_smash_index = 0;
 			index = 0;
-			while(index < index_temp)
+			while(index < damage_index)
 			{
 				index+=2;
 				for_smash_index+=4;
@@ -205,7 +205,7 @@ public class golem_script : MonoBehaviour {
 			{
 				eyes_child[eyes_child_index].SetActive(true);
 				eyes_child_index++;
-				GetComponent<SpriteRenderer>().sprite = walk[index_temp+1];
+				GetComponent<SpriteRenderer>().sprite = walk[damage_index+1];
 				chancter_state = 1;
 			
 			}

@@ -16,7 +16,7 @@ public class necromancer : MonoBehaviour {
 	private float time_for_traparency;
 	public float speed;
 	private bool one_live_down;
-	private int temp;
+	private int animation_phase;
 	public Transform[] child_array;
 	private Vector3 position;
 	private float time;
@@ -25,7 +25,7 @@ public class necromancer : MonoBehaviour {
 	public float rotation_speed;
 	public GameObject[] follow_on;
 	private int follow_index;
-	private bool temp_rotation;
+	private bool follow_forward;
 	private bool right_or_left;
 	public bool check_necromancer1;
 	public bool check_necromancer2;
@@ -34,7 +34,7 @@ public class necromancer : MonoBehaviour {
 	public Transform create_skeleton;
 	private int total_live;
 	private GameObject combo_object;
-	[Header("Adnroid Achievement")]
+	[Header("Android Achievement")]
 	public GameObject Game_center;
 
 
@@ -50,12 +50,12 @@ public class necromancer : MonoBehaviour {
 		index = 0;
 		time_for_traparency = 1;
 		one_live_down = false;
-		temp = 0;
+		animation_phase = 0;
 		playerangle = 0;
 		time = 0;
 		position = new Vector3 (0, 0, 0);
 		follow_index = 0;
-		temp_rotation = true;
+		follow_forward = true;
 		right_or_left = false;
 
 		// Lives cap is three plus the stored upgrade count, e.g. an upgrade value of 2 gives a cap
@@ -176,7 +176,7 @@ public class necromancer : MonoBehaviour {
 		// States 7 and 8 cannot be killed by a tap, nor can a foe while death_false is set.
 		if (chancter_state != 7 && chancter_state != 8) {
 			if (!death_false) {
-				temp = 0;
+				animation_phase = 0;
 
 				chancter_state = -10;
                 // Untagging and disabling the collider stop tag searches, triggers and further
@@ -235,18 +235,18 @@ public class necromancer : MonoBehaviour {
 
 	void walk_ ()
 	{
-		// temp 0 means the animation has not begun; the first frame resets index so a state change
-		// mid-cycle starts at frame 0.
-		if (temp == 0) {
+		// animation_phase 0 means the animation has not begun; the first frame resets index so a
+		// state change mid-cycle starts at frame 0.
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed) {
 			GetComponent<SpriteRenderer> ().sprite = walk [index];
 			if (index > walk.Length - 2) {
 				index = 0;
-				temp = 0;
+				animation_phase = 0;
 			} else {
 				index = index + 1;
 			}
@@ -257,16 +257,16 @@ public class necromancer : MonoBehaviour {
 
 	void hurt_ ()
 	{
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed) {
 			GetComponent<SpriteRenderer> ().sprite = hurt [index];
 			if (index > hurt.Length - 2) {
 				index = 0;
-				temp = 0;
+				animation_phase = 0;
 				// When the hurt cycle ends the foe goes back to plain walking.
 				chancter_state = 1;
 			} else {
@@ -280,9 +280,9 @@ public class necromancer : MonoBehaviour {
 	void create_skull_animation ()
 	{
 
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		// Frames 1 and 2 get triple time per frame, so they play about three times faster than the
@@ -296,7 +296,7 @@ public class necromancer : MonoBehaviour {
 			GetComponent<SpriteRenderer> ().sprite = necromancer_attack_skull [index];
 			if (index > necromancer_attack_skull.Length - 2) {
 				index = 0;
-				temp = 0;
+				animation_phase = 0;
 				skull_creation = false;
 				chancter_state = 1;
 
@@ -317,9 +317,9 @@ public class necromancer : MonoBehaviour {
 	void create_three_skull ()
 	{
 
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		if (index == 1 || index == 2) {
@@ -331,7 +331,7 @@ public class necromancer : MonoBehaviour {
 			GetComponent<SpriteRenderer> ().sprite = necromancer_attack_skull [index];
 			if (index > necromancer_attack_skull.Length - 2) {
 				index = 0;
-				temp = 0;
+				animation_phase = 0;
 				// Only the state-7 line falls back to state 8 after a triple cast; state 6 keeps
 				// casting while below y 2.5.
 				if (chancter_state == 7) {
@@ -353,9 +353,9 @@ public class necromancer : MonoBehaviour {
 
 	void create_skeleton_animation ()
 	{
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 
 		}
 		time_count += Time.deltaTime;
@@ -387,9 +387,9 @@ public class necromancer : MonoBehaviour {
 
 	void Death ()
 	{
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed) {
@@ -428,7 +428,7 @@ public class necromancer : MonoBehaviour {
 	/// </summary>
 	void roatation_angle ()
 	{
-		if (temp_rotation) {
+		if (follow_forward) {
 
 			position = new Vector3 (follow_on [follow_index].transform.position.x, follow_on [follow_index].transform.position.y,
 				transform.position.z);
@@ -438,12 +438,12 @@ public class necromancer : MonoBehaviour {
 			if (follow_index < 27) {
 				follow_index++;
 			} else
-				temp_rotation = false;
-		} else if (!temp_rotation) {
+				follow_forward = false;
+		} else if (!follow_forward) {
 			if (follow_index > 1) {
 				follow_index--;
 			} else
-				temp_rotation = true;
+				follow_forward = true;
 
 			position = new Vector3 (-follow_on [follow_index].transform.position.x, follow_on [follow_index].transform.position.y,
 				transform.position.z);

@@ -16,7 +16,7 @@ public class necromen_script : MonoBehaviour {
 	public float sprite_speed;
 	private float time_for_traparency;
 	public float speed;
-	private int temp;
+	private int animation_phase;
 
 
 	// Use this for initialization
@@ -24,7 +24,7 @@ public class necromen_script : MonoBehaviour {
 		index = 0;
 		time_for_traparency = 1;
 
-		temp = 0;
+		animation_phase = 0;
 		chancter_state = 0;
 
 	}
@@ -62,7 +62,7 @@ public class necromen_script : MonoBehaviour {
 
 			chancter_state = -10;
 
-			temp = 0;
+			animation_phase = 0;
 
 			gameObject.GetComponent<Collider2D> ().enabled = false;
 		
@@ -72,9 +72,9 @@ public class necromen_script : MonoBehaviour {
 	}
 	void walk_()
 	{
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed) {
@@ -94,9 +94,9 @@ public class necromen_script : MonoBehaviour {
 	{
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed) {
-			if (temp == 0) {
+			if (animation_phase == 0) {
 				index = 0;
-				temp = temp + 1;
+				animation_phase = animation_phase + 1;
 			}
 			GetComponent<SpriteRenderer> ().sprite = death_ [index];
 			// Stops one frame before the last death frame, and nothing destroys the minion here;
@@ -130,7 +130,7 @@ public class necromen_script : MonoBehaviour {
 		// Leaves the appear state the moment index reaches 7, so apper_ needs at least 8 frames.
 		if (index == 7) {
 			chancter_state = 1;
-			temp = 0;
+			animation_phase = 0;
 		}
 			
 	

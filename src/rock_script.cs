@@ -13,7 +13,7 @@ public class rock_script : MonoBehaviour {
     public int chancter_state;
 	public float sprite_speed;
 	public float speed;
-	private int temp;
+	private int animation_phase;
 	public bool check_turn_or_not;
 	private float time_turn;
 	private float rotation_count;
@@ -24,7 +24,7 @@ public class rock_script : MonoBehaviour {
     private int total_live;
     private bool check_for_click_on_mouse_down;
     private GameObject combo_object;
-    [Header("Adnroid Achievement")]
+    [Header("Android Achievement")]
     public GameObject Game_center;
 
 
@@ -36,7 +36,7 @@ public class rock_script : MonoBehaviour {
 
         index = 0;
 
-        temp = 0;
+        animation_phase = 0;
         // Whole-number range, so the value is 2 to 6.
         time_turn = Random.Range(2, 7);
         rotation_count = 1;
@@ -230,23 +230,22 @@ public class rock_script : MonoBehaviour {
 
                 }
 
-                // About a 1 in 100 chance in scenes 4 to 63. tempo is 1 to 7, and any roll whose
-                // power-up is capped or still locked gives a brain.
+                // About a 1 in 100 chance in scenes 4 to 63. random_for_guts_drop is 1 to 7, and
+                // any roll whose power-up is capped or still locked gives a brain.
                 if (Application.loadedLevel >= 4 && Application.loadedLevel <= 63 && Random.Range(0, 100) >= 99)
                 {
-                    int tempo;
-                    tempo = Random.Range(1, 8);
-                    if (tempo == 1 && PlayerPrefs.GetInt("light") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 10)
+                    int random_for_guts_drop = Random.Range(1, 8);
+                    if (random_for_guts_drop == 1 && PlayerPrefs.GetInt("light") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 10)
                     {
                         Instantiate(Resources.Load("prefab_of_every_stage/soul"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
 
                     }
-                    else if (tempo == 2 && PlayerPrefs.GetInt("splash") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 5)
+                    else if (random_for_guts_drop == 2 && PlayerPrefs.GetInt("splash") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 5)
                     {
                         Instantiate(Resources.Load("prefab_of_every_stage/meteor"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
 
                     }
-                    else if (tempo == 3 && PlayerPrefs.GetInt("slowtime") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 15)
+                    else if (random_for_guts_drop == 3 && PlayerPrefs.GetInt("slowtime") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 15)
                     {
                         Instantiate(Resources.Load("prefab_of_every_stage/slow_time"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
 
@@ -307,9 +306,9 @@ public class rock_script : MonoBehaviour {
 	
 	void walk_()
 	{
-		if (temp == 0) {
+		if (animation_phase == 0) {
 			index = 0;
-			temp = temp + 1;
+			animation_phase = animation_phase + 1;
 		}
 		time_count += Time.deltaTime;
         timing_for_index_one = timing_for_index_one + Time.deltaTime;
@@ -347,9 +346,9 @@ public class rock_script : MonoBehaviour {
         gameObject.transform.parent = null;
 		time_count += Time.deltaTime;
 		if (time_count > sprite_speed / 3) {
-			if (temp == 0) {
+			if (animation_phase == 0) {
 				index = 0;
-				temp = temp + 1;
+				animation_phase = animation_phase + 1;
 			}
 			GetComponent<SpriteRenderer> ().sprite = death_ [index];
 			if (index < death_.Length - 1) {
@@ -433,10 +432,10 @@ public class rock_script : MonoBehaviour {
 
     void walk_in_different_style()
     {
-        if (temp == 0)
+        if (animation_phase == 0)
         {
             index = 0;
-            temp = temp + 1;
+            animation_phase = animation_phase + 1;
         }
         time_count += Time.deltaTime;
         timing_for_index_one = timing_for_index_one + Time.deltaTime;
@@ -512,7 +511,7 @@ public class rock_script : MonoBehaviour {
 		if (obj.gameObject.tag == "power1") {
 
 			Score_Add_Corutine ();
-			temp = 0;
+			animation_phase = 0;
 			chancter_state = -10;
             gameObject.tag = "Untagged";
                 gameObject.GetComponent<Collider2D>().enabled = false;

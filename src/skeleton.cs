@@ -32,7 +32,7 @@ public class skeleton : MonoBehaviour {
     /// at 2, summoned appear at 0, so the order walk, hide, appear, walk is carried by 0, 1, 2, 3,
     /// 4.
     /// </summary>
-    int temp;
+    int animation_phase;
 
     float random_position_for_hide;
     public bool check_random_position_for_hide;
@@ -66,7 +66,7 @@ public class skeleton : MonoBehaviour {
 
         time_for_traparency = 1f;
 
-        temp = 0;
+        animation_phase = 0;
 
         // World y below which a walking monster hides once, if check_random_position_for_hide is
         // set.
@@ -188,10 +188,11 @@ public class skeleton : MonoBehaviour {
 
                 PlayerPrefs.SetInt("skeleton", PlayerPrefs.GetInt("skeleton") + 1);
 
-                // Setting temp to 0 makes Death reset index on its first frame change. The
-                // collider and tag are removed so no other tap or power-up counts this kill again.
+                // Setting animation_phase to 0 makes Death reset index on its first frame change.
+                // The collider and tag are removed so no other tap or power-up counts this kill
+                // again.
                 chancter_state = -10;
-                temp = 0;
+                animation_phase = 0;
                 GetComponent<Collider2D>().enabled = false;
                 gameObject.tag = "Untagged";
 
@@ -265,10 +266,10 @@ public class skeleton : MonoBehaviour {
     void walk_()
     {
 
-        if (temp == 0 || temp == 3)
+        if (animation_phase == 0 || animation_phase == 3)
         {
             index = 0;
-            temp++;
+            animation_phase++;
         }
 
 
@@ -307,10 +308,10 @@ public class skeleton : MonoBehaviour {
         if (time_count > sprite_speed / 2)
         {
 
-            if (temp == 0)
+            if (animation_phase == 0)
             {
                 index = 0;
-                temp++;
+                animation_phase++;
             }
 
             GetComponent<SpriteRenderer>().sprite = death_[index];
@@ -344,10 +345,10 @@ public class skeleton : MonoBehaviour {
     void disapper()
     {
 
-        if (temp == 1)
+        if (animation_phase == 1)
         {
             index = 0;
-            temp++;
+            animation_phase++;
         }
 
 
@@ -399,10 +400,10 @@ public class skeleton : MonoBehaviour {
     void apper_for()
     {
 
-        if (temp == 2)
+        if (animation_phase == 2)
         {
             index = 0;
-            temp++;
+            animation_phase++;
         }
 
         time_count += Time.deltaTime;
@@ -432,11 +433,11 @@ public class skeleton : MonoBehaviour {
 
     void apper_for_necromancer()
     {
-        if (temp == 0)
+        if (animation_phase == 0)
         {
             index = 0;
-            // temp goes to 3 so walk_ resets index once more when state 5 begins.
-            temp = 3;
+            // animation_phase goes to 3 so walk_ resets index once more when state 5 begins.
+            animation_phase = 3;
         }
 
         time_count += Time.deltaTime;
@@ -489,7 +490,7 @@ public class skeleton : MonoBehaviour {
                 // nothing to stop.
                 CancelInvoke("walk_");
                 Score_Add_Corutine();
-                temp = 0;
+                animation_phase = 0;
                 chancter_state = -10;
                 gameObject.tag = "Untagged";
                 GetComponent<Collider2D>().enabled = false;

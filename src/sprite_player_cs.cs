@@ -26,7 +26,7 @@ public class sprite_player_cs : MonoBehaviour
 
     float time_turn;
 
-    int temp;
+    int animation_phase;
 
     float count;
     float rotation_count;
@@ -56,8 +56,9 @@ public class sprite_player_cs : MonoBehaviour
 
         time_for_traparency = 1;
 
-        // temp starts at 1. It is set to 0 only on death, so Death resets index exactly once.
-        temp = 1;
+        // animation_phase starts at 1. It is set to 0 only on death, so Death resets index exactly
+        // once.
+        animation_phase = 1;
         time_turn = Random.Range(2, 7);
 
         rotation_count = 1;
@@ -242,7 +243,7 @@ public class sprite_player_cs : MonoBehaviour
             }
 
             //set died
-            temp = 0;
+            animation_phase = 0;
             chancter_state = -10;
             GetComponent<Collider2D>().enabled = false;
 
@@ -358,10 +359,10 @@ public class sprite_player_cs : MonoBehaviour
         gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -0.2f);
         gameObject.transform.parent = null;
 
-        if (temp == 0)
+        if (animation_phase == 0)
         {
             index = 0;
-            temp++;
+            animation_phase++;
         }
 
 
@@ -423,7 +424,7 @@ public class sprite_player_cs : MonoBehaviour
 
 
             Score_Add_Corutine();
-            temp = 0;
+            animation_phase = 0;
             chancter_state = -10;
             gameObject.tag = "Untagged";
             GetComponent<Collider2D>().enabled = false;

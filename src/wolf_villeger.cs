@@ -18,7 +18,7 @@ public class wolf_villeger : MonoBehaviour {
     float time_for_traparency;
     public float speed;
     bool check_character_state_is_two;
-    int temp;
+    int animation_phase;
     bool one_live_down;
     int total_live;
     GameObject combo_object;
@@ -33,7 +33,7 @@ public class wolf_villeger : MonoBehaviour {
         StartCoroutine(instantiate_combo());
         index = 0;
         time_for_traparency = 1;
-        temp = 0;
+        animation_phase = 0;
         one_live_down = false;
         if(PlayerPrefs.GetInt("Upgrade_live") == 0)
         {
@@ -110,16 +110,16 @@ public class wolf_villeger : MonoBehaviour {
                     if (Application.loadedLevel >= 4 && Application.loadedLevel <= 63 && Random.Range(0, 100) >= 99)
                     {
 
-                        int temp = Random.Range(1, 8);
-                        if (temp == 1 && PlayerPrefs.GetInt("light") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 10)
+                        int random_for_guts_drop = Random.Range(1, 8);
+                        if (random_for_guts_drop == 1 && PlayerPrefs.GetInt("light") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 10)
                         {
                             Instantiate(Resources.Load("prefab_of_every_stage/soul"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
-                        else if (temp == 2 && PlayerPrefs.GetInt("splash") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 5)
+                        else if (random_for_guts_drop == 2 && PlayerPrefs.GetInt("splash") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 5)
                         {
                             Instantiate(Resources.Load("prefab_of_every_stage/meteor"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
-                        else if (temp == 3 && PlayerPrefs.GetInt("slowtime") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 15)
+                        else if (random_for_guts_drop == 3 && PlayerPrefs.GetInt("slowtime") < 36 && PlayerPrefs.GetInt("last_level_complete") >= 15)
                         {
                             Instantiate(Resources.Load("prefab_of_every_stage/slow_time"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -3), Quaternion.identity);
                         }
@@ -156,9 +156,9 @@ public class wolf_villeger : MonoBehaviour {
     }
     void walk_()
     {
-        // temp is reset to 0 when each phase starts, so the first frame of a phase restarts the
-        // animation from frame 0.
-        if (temp == 0) { index = 0; temp = temp + 1; }
+        // animation_phase is reset to 0 when each phase starts, so the first frame of a phase
+        // restarts the animation from frame 0.
+        if (animation_phase == 0) { index = 0; animation_phase = animation_phase + 1; }
         time_count = time_count + Time.deltaTime;
         if (time_count > sprite_speed)
         {
@@ -213,14 +213,14 @@ public class wolf_villeger : MonoBehaviour {
             index++;
             time_count = 0.0f;
         }
-        // The transform needs exactly 8 wolf_maker frames; after that the dash begins and temp is
-        // reset to 0 for the speed-up.
-        if(index == 8) { chancter_state = 3; temp = 0; }
+        // The transform needs exactly 8 wolf_maker frames; after that the dash begins and
+        // animation_phase is reset to 0 for the speed-up.
+        if(index == 8) { chancter_state = 3; animation_phase = 0; }
     }
     void dash_sprite()
     {
         // Speed rises by 0.5 only once, on entering the dash.
-        if (temp == 0) { speed = speed + 0.5f; index = 0; temp = temp + 1; }
+        if (animation_phase == 0) { speed = speed + 0.5f; index = 0; animation_phase = animation_phase + 1; }
         time_count = time_count + Time.deltaTime;
         if (time_count > sprite_speed)
         {
