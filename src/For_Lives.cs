@@ -25,14 +25,14 @@ public class For_Lives : MonoBehaviour {
 		total_lives_of_user_with_upgrade = PlayerPrefs.GetInt("Upgrade_live");
 		total_lives_of_user_with_upgrade += 3;
 		// Both keys must hold parseable strings, or DateTime.Parse throws.
-		var start = DateTime.Parse(PlayerPrefs.GetString("TimeOnExit"));
-		var end = DateTime.Parse(PlayerPrefs.GetString("DateOnExit"));
+		var time_on_exit = DateTime.Parse(PlayerPrefs.GetString("TimeOnExit"));
+		var date_on_exit = DateTime.Parse(PlayerPrefs.GetString("DateOnExit"));
 		// Joins the saved date with the saved time, for example a saved date of 5th and 14:30
 		// gives 14:30 on the 5th.
-		var new_end = new DateTime(end.Year, end.Month, end.Day, start.Hour, start.Minute, start.Second, DateTimeKind.Utc);
+		var exit_time = new DateTime(date_on_exit.Year, date_on_exit.Month, date_on_exit.Day, time_on_exit.Hour, time_on_exit.Minute, time_on_exit.Second, DateTimeKind.Utc);
 		// The short time format has no seconds, so elapsed time is measured from the start of the
 		// saved minute.
-		var span = DateTime.Now - new_end;
+		var span = DateTime.Now - exit_time;
 		time_minutes = span.TotalMinutes;
 		time_seconds = span.Seconds;
 		minutes_remaining = 4;
@@ -50,10 +50,10 @@ public class For_Lives : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var start = DateTime.Parse(PlayerPrefs.GetString("TimeOnExit"));
-		var end = DateTime.Parse(PlayerPrefs.GetString("DateOnExit"));
-		var new_end = new DateTime(end.Year, end.Month, end.Day, start.Hour, start.Minute, start.Second, DateTimeKind.Utc);
-		var span = DateTime.Now - new_end;
+		var time_on_exit = DateTime.Parse(PlayerPrefs.GetString("TimeOnExit"));
+		var date_on_exit = DateTime.Parse(PlayerPrefs.GetString("DateOnExit"));
+		var exit_time = new DateTime(date_on_exit.Year, date_on_exit.Month, date_on_exit.Day, time_on_exit.Hour, time_on_exit.Minute, time_on_exit.Second, DateTimeKind.Utc);
+		var span = DateTime.Now - exit_time;
 		if(image_change_check && PlayerPrefs.GetInt("lives_calculator") >= 1)
 		{
 			image_heart_bear[0].GetComponent<Renderer>().enabled = false;
@@ -105,10 +105,10 @@ public class For_Lives : MonoBehaviour {
 			// 3 lives grants 2.
 			if((int)span.TotalMinutes >= 5 && PlayerPrefs.GetInt("lives_calculator") < total_lives_of_user_with_upgrade)
 			{
-				double temp = (int)span.TotalMinutes;
-				while(PlayerPrefs.GetInt("lives_calculator") < total_lives_of_user_with_upgrade && temp >= 5)
+				double minutes_left = (int)span.TotalMinutes;
+				while(PlayerPrefs.GetInt("lives_calculator") < total_lives_of_user_with_upgrade && minutes_left >= 5)
 				{
-					temp = temp - 5;
+					minutes_left = minutes_left - 5;
 					if(PlayerPrefs.GetInt("lives_calculator") < total_lives_of_user_with_upgrade)
 					{
 						minutes_remaining = 4;

@@ -105,12 +105,12 @@ public class More_Meat_Task : MonoBehaviour {
 
     void for_time_count()
     {
-        DateTime Daytime = DateTime.Parse(PlayerPrefs.GetString("Timeforvideo"));
-        DateTime Date = DateTime.Parse(PlayerPrefs.GetString("Dateforvideo"));
+        DateTime video_time = DateTime.Parse(PlayerPrefs.GetString("Timeforvideo"));
+        DateTime video_date = DateTime.Parse(PlayerPrefs.GetString("Dateforvideo"));
         // The date from one key is joined to the time from the other, then compared against local
         // Now.
-        DateTime ostart = new DateTime(Date.Year, Date.Month, Date.Day, Daytime.Hour, Daytime.Minute, Daytime.Second, DateTimeKind.Utc);
-        TimeSpan difference = DateTime.Now - ostart;
+        DateTime claim_time = new DateTime(video_date.Year, video_date.Month, video_date.Day, video_time.Hour, video_time.Minute, video_time.Second, DateTimeKind.Utc);
+        TimeSpan difference = DateTime.Now - claim_time;
         show_text[1].gameObject.SetActive(true);
         // Example: after 10 min 15 s, this shows 49 and 44 as "49:44".
         if ((minutes_remaining - 60 != (int)difference.TotalMinutes) && (seconds_remaining - 59 != difference.TotalSeconds))

@@ -85,12 +85,12 @@ public class Waves_Create_Not_Instantiate : MonoBehaviour {
 		// once; the last slot is kept for the final wave.
 		if(wave_count != waves_prefab.Length-1)
 		{
-			StartCoroutine(MyMethod1());
+			StartCoroutine(show_random_wave());
 
 		}
 		else
 		{
-			StartCoroutine(MyMethod());
+			StartCoroutine(show_final_wave());
 		}
 		wave_count ++;
 	}
@@ -114,14 +114,14 @@ public class Waves_Create_Not_Instantiate : MonoBehaviour {
 	void send_message_for_level_complete()
 	{
 	}
-	IEnumerator MyMethod()
+	IEnumerator show_final_wave()
 	{
 		yield return new WaitForSeconds(2);
 		Destroy (wave_object);
 		waves_prefab[waves_prefab.Length-1].transform.position = this.transform.position;
 		waves_prefab[waves_prefab.Length-1].SetActive(true);
 	}
-	IEnumerator MyMethod1()
+	IEnumerator show_random_wave()
 	{
 		yield return new WaitForSeconds(0.7f);
 		Destroy (wave_object);
