@@ -577,12 +577,12 @@ public class for_Android_Achievement : MonoBehaviour {
 
 
 	/// <summary>
-	/// Reports 100.0, a full unlock, for the given id. The callback ignores success, so this method
-	/// does not retry a failed report.
+	/// Reports the progress for the given id; every caller passes 100, a full unlock. The callback
+	/// ignores success, so this method does not retry a failed report.
 	/// </summary>
 	void Report_achievement(string achivement_id,float progress,bool banner_show)
 	{
-		Social.ReportProgress(achivement_id, 100.0, success => { 
+		Social.ReportProgress(achivement_id, progress, success => { 
 		} );
 	}
 
