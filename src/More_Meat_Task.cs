@@ -15,7 +15,6 @@ public class More_Meat_Task : MonoBehaviour {
 	public TextMesh meat_text;
 	int minutes_remaining;
 	int seconds_remaining;
-    bool connectionTestResult;
     public GameObject game_center_object;
     public GameObject rate_popup;
     public GameObject []texts;
@@ -79,8 +78,7 @@ public class More_Meat_Task : MonoBehaviour {
 	}
     private void OnMouseUp()
     {
-        connectionTestResult = InternetStatus();
-        if (connectionTestResult)
+        if (InternetStatus())
         {
             if (gameObject.name == "gc" && Game_Center_Task.check_Authentication == false)
             {

@@ -93,5 +93,6 @@ namespace Monstercrackdown
 		/// Any new achievement needs a constant here and a matching entry on the service. A name
 		/// with no matching service entry would not unlock anything there.
 		/// </summary>
-		public const string achievement_deadly_spider_massacre_master = "ACHIEVEMENT_ID_DEADLY_SPIDER_MASSACRE_MASTER";	}
+		public const string achievement_deadly_spider_massacre_master = "ACHIEVEMENT_ID_DEADLY_SPIDER_MASSACRE_MASTER";
+	}
 }
