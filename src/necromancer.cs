@@ -365,7 +365,7 @@ public class necromancer : MonoBehaviour {
 			// The skeleton spawns on frame 6 alone, so this array needs at least 7 frames or no
 			// minion appears.
 			if (index == 6) {
-				Instantiate (child_array [0], new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + -1, gameObject.transform.position.z), Quaternion.identity);
+				Instantiate (child_array [0], new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 1, gameObject.transform.position.z), Quaternion.identity);
 
 			}
 			if (index > necromancer_attack_skeleton.Length - 2) {
